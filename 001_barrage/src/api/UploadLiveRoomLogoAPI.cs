@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using RestSharp;
+using barrage.model;
+using RestSharp.Deserializers;
+
+namespace barrage.api
+{
+    class UploadLiveRoomLogoAPI
+    {
+        public static IRestResponse<UploadImageResponse> Excute(String path)
+        {
+            RestClient client = new RestClient(RenRenApi.ApiUrl);
+
+            RestRequest request = new RestRequest(RenRenApi.UploadImageUrl, Method.POST);
+            request.AddFile("data", path, null);
+            request.AddHeader("Content-Type", "image/png");
+            UploadImageRequest createRoomRequest = new UploadImageRequest();
+            SortedList<String, Object> param = createRoomRequest.getPostParams();
+            foreach (KeyValuePair<string, object> entry in param)
+            {
+                request.AddParameter(entry.Key, entry.Value.ToString());
+            }
+
+            client.AddHandler("text/plain", new JsonDeserializer());
+            IRestResponse<UploadImageResponse> response2 = client.Execute<UploadImageResponse>(request);
+
+            return response2;
+        }
+    }
+}

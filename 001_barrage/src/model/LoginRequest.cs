@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using renrensign;
+using barrage;
+using barrage.api;
+using barrage.utils;
+
+namespace barrage.model
+{
+    public class LoginRequest
+    {
+        private String user { get; set; }
+        private String password { get; set; }
+
+        public LoginRequest(String name, String password)
+        {
+            this.user = name;
+            this.password = RRMD5Helper.getMD5(password);
+        }
+
+        public SortedList<String,Object> getPostParams()
+        {
+            SortedList<String, Object> param = new SortedList<string, object>();
+            param.Add("api_key", RenRenApi.api_key);
+            param.Add("v", RenRenApi.v);
+            param.Add("call_id", DateTime.Now.ToFileTimeUtc() / 1000);
+            param.Add("user", this.user);
+            param.Add("password", this.password);
+
+            String temp = "";
+            String sig = "";
+            foreach (KeyValuePair<string, object> entry in param)
+            {
+                sig = entry.Key;
+                temp = temp + sig + "=" + entry.Value;
+            }
+            String sign = RenRenSign.getSig(temp, "");
+            param.Add("sig", sign);
+            return param;
+        }
+    }
+}
