@@ -33,9 +33,9 @@ namespace roomState
 
         private void customInit() 
         {
-            path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\obs-studio";
+            path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/obs-studio";
 
-            config = Configuration.LoadFromFile(path + "\\data.ini", Encoding.UTF8);
+            config = Configuration.LoadFromFile(path + "/data.ini", Encoding.UTF8);
 
             readFromConfig();
         }

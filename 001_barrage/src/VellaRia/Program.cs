@@ -18,7 +18,7 @@ namespace VellaRia {
         static int Main(string[] args) {
             // Every file this helper touches (data.ini, head.jpg) sits under this folder, so it
             // must be set before any other step runs.
-            appPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\obs-studio";
+            appPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/obs-studio";
 
             // This stays -1 when the action is unknown or the argument count does not match.
             int exitCode = -1;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using RestSharp;
 using barrage.model;
-using RestSharp.Deserializers;
+using RestSharp.Serialization.Json;
 
 namespace barrage.api
 {
@@ -22,7 +22,7 @@ namespace barrage.api
                 request.AddParameter(entry.Key, entry.Value.ToString());
             }
 
-            client.AddHandler("text/plain", new JsonDeserializer());
+            client.AddHandler("text/plain", new JsonSerializer());
 
             IRestResponse<CreateLiveRoomResponse> response2 = client.Execute<CreateLiveRoomResponse>(request);
 

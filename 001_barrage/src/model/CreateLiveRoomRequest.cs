@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using barrage.api;
-using renrensign;
+using roomState.utils;
 
 namespace barrage.model
 {
@@ -50,7 +50,7 @@ namespace barrage.model
                 }
                 temp = temp + paramkey + "=" + paramValue;
             }
-            sig = RenRenSign.getSig(temp, LoginUserInfo.user_secret_key);
+            sig = RRMD5Helper.getSigMD5(temp, LoginUserInfo.user_secret_key);
             param.Add("sig", sig);
             return param;
         }

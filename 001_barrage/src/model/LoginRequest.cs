@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
-using renrensign;
+using roomState.utils;
 using barrage;
 using barrage.api;
-using barrage.utils;
 
 namespace barrage.model
 {
@@ -34,7 +33,7 @@ namespace barrage.model
                 sig = entry.Key;
                 temp = temp + sig + "=" + entry.Value;
             }
-            String sign = RenRenSign.getSig(temp, "");
+            String sign = RRMD5Helper.getSigMD5(temp, "");
             param.Add("sig", sign);
             return param;
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using barrage.api;
-using renrensign;
+using roomState.utils;
 
 
 namespace barrage.model
@@ -43,7 +43,7 @@ namespace barrage.model
                 }
                 temp += k.Key + "=" + paramterValue;
             }
-            string sig = RenRenSign.getSig(temp, LoginUserInfo.user_secret_key);
+            string sig = RRMD5Helper.getSigMD5(temp, LoginUserInfo.user_secret_key);
             // sig is added after signing, so it is never part of the signed string.
             parameters.Add("sig", sig);
             return parameters;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using renrensign;
+using roomState.utils;
 using barrage.api;
 
 namespace barrage.model
@@ -34,7 +34,7 @@ namespace barrage.model
                 }
                 temp = temp + paramkey + "=" + paramValue;
             }
-            sig = RenRenSign.getSig(temp, LoginUserInfo.user_secret_key);
+            sig = RRMD5Helper.getSigMD5(temp, LoginUserInfo.user_secret_key);
             param.Add("sig", sig);
             return param;
         }

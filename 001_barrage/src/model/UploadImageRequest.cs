@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using barrage.api;
-using renrensign;
+using roomState.utils;
 
 namespace barrage.model
 {
@@ -30,7 +30,7 @@ namespace barrage.model
                 // nothing here, while a truncating variant would throw on it.
                 temp += k.Key + "=" + k.Value;
             }
-            string sig = RenRenSign.getSig(temp, LoginUserInfo.user_secret_key);
+            string sig = RRMD5Helper.getSigMD5(temp, LoginUserInfo.user_secret_key);
             parameters.Add("sig", sig);
             return parameters;
         }

@@ -2,7 +2,7 @@ using System;
 using System.Net;
 using System.Collections.Generic;
 using RestSharp;
-using RestSharp.Deserializers;
+using RestSharp.Serialization.Json;
 
 using roomState.utils;
 using roomState.model;
@@ -27,7 +27,7 @@ namespace roomState.liveRoomGetRoomCondition
                 request.AddParameter(pair.Key, pair.Value.ToString());
             }
 
-            client.AddHandler("text/plain", new JsonDeserializer());
+            client.AddHandler("text/plain", new JsonSerializer());
 
             var response = client.Execute<LiveRoomGetRoomConditionResponse>(request);
 
