@@ -13,7 +13,7 @@ namespace barrage.api
 		
 		public static int push_type = 7;
 		
-		public static string ApiUrl = "http://api.m.renren.com/api";
+		public static string ApiUrl = System.Environment.GetEnvironmentVariable("LIVE_API_URL") ?? "http://api.m.renren.com/api";
 		
 		public static string LoginUrl = "client/login";
 		

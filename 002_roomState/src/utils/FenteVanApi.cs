@@ -6,7 +6,7 @@ namespace roomState.utils
         public static string api_key = "YOUR_API_KEY";
         public static string v = "1.0";
         public static int push_type = 7;
-        public static string ApiUrl = "http://api.live.example/api";
+        public static string ApiUrl = System.Environment.GetEnvironmentVariable("LIVE_API_URL") ?? "http://api.live.example/api";
         public static string LoginUrl = "client/login";
         public static string LogoutUrl = "client/logout";
         public static string CreateLiveRoomUrl = "livevideo/liveRoomCreateLiveRoom";
