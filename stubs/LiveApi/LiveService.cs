@@ -134,8 +134,7 @@ public class LiveService
             Rooms.Add(room);
             return new
             {
-                live_room_id = room.Id, title = room.Title, cover_img_url = room.CoverUrl,
-                cover_img_width = room.Width, cover_img_height = room.Height, jinshan_push_url = room.PushUrl,
+                live_room_id = room.Id, jinshan_push_url = room.PushUrl,
                 play_url = $"rtmp://{host}/live/{room.Id}", lineLiveAuthUrl = $"rtmp://{host}/line/{room.Id}?token={token}"
             };
         }
@@ -155,7 +154,7 @@ public class LiveService
             if (room == null || room.Uid != session.Account.uid)
                 return Error(35003, "no such live room of this user");
             room.Live = false;
-            return new { result = true, title = room.Title, cover_img_url = room.CoverUrl };
+            return new { result = true };
         }
     }
 
