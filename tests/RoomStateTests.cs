@@ -30,21 +30,18 @@ public class RoomStateExitTests : IDisposable
 
     public void Dispose() => h.Dispose();
 
-    [Fact]
-    public void WithoutALiveRoomItClosesItselfAtTheFirstTick()
+    // data.ini has a user but no live room; roomState must end by itself, with 0, within the time given.
+    void AssertItEndsWithin(int milliseconds, params string[] args)
     {
         h.WriteDataIni("10001", "0");
-        using var roomState = h.StartRoomState("!", "s", "t", "a", "t", "e");
-        Assert.True(roomState.WaitForExit(90_000));
+        using var roomState = h.StartRoomState(args);
+        Assert.True(roomState.WaitForExit(milliseconds));
         Assert.Equal(0, roomState.ExitCode);
     }
 
     [Fact]
-    public void OtherArgumentsEndItAtOnce()
-    {
-        h.WriteDataIni("10001", "0");
-        using var roomState = h.StartRoomState("!", "s", "t", "a", "t", "x");
-        Assert.True(roomState.WaitForExit(20_000));
-        Assert.Equal(0, roomState.ExitCode);
-    }
+    public void WithoutALiveRoomItClosesItselfAtTheFirstTick() => AssertItEndsWithin(90_000, "!", "s", "t", "a", "t", "e");
+
+    [Fact]
+    public void OtherArgumentsEndItAtOnce() => AssertItEndsWithin(20_000, "!", "s", "t", "a", "t", "x");
 }
