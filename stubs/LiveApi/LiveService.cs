@@ -15,7 +15,10 @@ public class Fields
 
 public record Account(string name, string password, int uid);
 
-public record Session(Account Account, string SecretKey);
+public record Session(Account Account, string SecretKey)
+{
+    public long CallId;
+}
 
 public class Room
 {
@@ -49,6 +52,8 @@ public class LiveService
 
     static string NewKey() => Guid.NewGuid().ToString("N");
 
+    static long CallId(Fields fields) => long.TryParse(fields.Get("call_id"), out var id) ? id : 0;
+
     // sig: md5 of the posted fields but sig, in ordinal key order, as key=value with each value cut
     // to 50 characters and nothing between, followed by the session's secret key.
     static bool SigValid(Fields fields, string secretKey)
@@ -59,12 +64,18 @@ public class LiveService
         return Md5(text + secretKey) == fields.Get("sig");
     }
 
-    // Every call after login needs a live session_key and a sig made with its secret key.
+    // Every call after login needs a live session_key, a sig made with its secret key and a call_id
+    // greater than the session's last one.
     object? Authorize(Fields fields, out Session session)
     {
         if (!Sessions.TryGetValue(fields.Get("session_key"), out session!))
             return Error(102, "session_key is not live");
-        return SigValid(fields, session.SecretKey) ? null : Error(104, "sig is not valid");
+        if (!SigValid(fields, session.SecretKey))
+            return Error(104, "sig is not valid");
+        if (CallId(fields) <= session.CallId)
+            return Error(105, "call_id is not greater than the last one");
+        session.CallId = CallId(fields);
+        return null;
     }
 
     public object Login(Fields fields, string baseUrl)
@@ -77,7 +88,7 @@ public class LiveService
             if (account == null || Md5(account.password) != fields.Get("password"))
                 return Error(10001, "wrong user or password");
             var sessionKey = NewKey();
-            Sessions[sessionKey] = new Session(account, NewKey());
+            Sessions[sessionKey] = new Session(account, NewKey()) { CallId = CallId(fields) };
             return new
             {
                 uid = account.uid, user_name = account.name, session_key = sessionKey,

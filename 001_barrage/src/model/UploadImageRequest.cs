@@ -18,7 +18,7 @@ namespace barrage.model
             //v，api版本，目前为"1.0"。
             parameters.Add("v", RenRenApi.v);
             //call_id，请求数据的版本号（时间戳）。
-            parameters.Add("call_id", DateTime.Now.Millisecond);
+            parameters.Add("call_id", DateTime.Now.ToFileTimeUtc() / 1000);
             //session_key，用户session凭证。所有需要session级验证的请求必须包含此参数。
             parameters.Add("session_key", LoginUserInfo.session_key);
             // Same signing scheme as the other requests, but values are not truncated here. This
