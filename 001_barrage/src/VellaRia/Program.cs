@@ -217,7 +217,7 @@ namespace VellaRia {
         private static void saveToConfig() {
             try {
                 // Loads the existing file and overwrites only these keys. Other keys are kept, and
-                // any failure is silently dropped.
+                // any failure exits with -1.
                 SharpConfig.Configuration cfg = SharpConfig.Configuration.LoadFromFile(appPath + "/data.ini", System.Text.Encoding.UTF8);
                 cfg["root"]["isLogin"].SetValue(LoginUserInfo.isLogin);
                 cfg["root"]["session_key"].SetValue(LoginUserInfo.session_key);
@@ -230,16 +230,19 @@ namespace VellaRia {
                 cfg["root"]["push_url"].SetValue(LoginUserInfo.jinshan_push_url);
 
                 cfg.Save(appPath + "/data.ini", System.Text.Encoding.UTF8);
-            } catch { }
+            } catch {
+                Environment.Exit(-1);
+            }
         }
 
         /// <summary>
-        /// Overwrites head.jpg with the raw response body. A failed write is swallowed, which can
-        /// leave an empty file.
+        /// Overwrites head.jpg with the raw response body. An empty body keeps the cached photo.
         /// </summary>
         private static void resolveHeadLogo(string url) {
             var response = GetHeadLogoAPI.Excute(url);
             byte[] bytes = response.RawBytes;
+            if (bytes == null || bytes.Length == 0)
+                return;
             //创建文件  
             FileStream fs = new FileStream(appPath + "/head.jpg", FileMode.Create, FileAccess.Write);
 
