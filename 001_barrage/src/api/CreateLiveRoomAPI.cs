@@ -24,9 +24,7 @@ namespace barrage.api
 
             client.AddHandler("text/plain", new JsonSerializer());
 
-            IRestResponse<CreateLiveRoomResponse> response2 = client.Execute<CreateLiveRoomResponse>(request);
-
-            return response2;
+            return client.Execute<CreateLiveRoomResponse>(request);
         }
     }
 }

@@ -12,9 +12,7 @@ namespace barrage.api
             RestClient client = new RestClient(url);
             RestRequest request = new RestRequest("", Method.GET);
 
-            IRestResponse response = client.Execute(request);
-            
-            return response;
+            return client.Execute(request);
         }
     }
 }

@@ -24,9 +24,7 @@ namespace barrage.api
             }
 
             client.AddHandler("text/plain", new JsonSerializer());
-            IRestResponse<LoginResponse> response2 = client.Execute<LoginResponse>(request);
-
-            return response2;
+            return client.Execute<LoginResponse>(request);
         }
     }
 }

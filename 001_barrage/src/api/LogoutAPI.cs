@@ -20,7 +20,7 @@ namespace barrage.api
             {
                 request.AddParameter(entry.Key, entry.Value);
             }
-            IRestResponse response = client.Execute(request);
+            client.Execute(request);
         }
     }
 }

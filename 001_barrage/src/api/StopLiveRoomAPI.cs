@@ -24,8 +24,7 @@ namespace barrage.api
 
             client.AddHandler("text/plain", new JsonSerializer());
 
-            IRestResponse<StopLiveRoomResponse> response2 = client.Execute<StopLiveRoomResponse>(request);
-            return response2;
+            return client.Execute<StopLiveRoomResponse>(request);
         }
     }
 }

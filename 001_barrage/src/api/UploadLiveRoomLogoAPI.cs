@@ -23,9 +23,7 @@ namespace barrage.api
             }
 
             client.AddHandler("text/plain", new JsonSerializer());
-            IRestResponse<UploadImageResponse> response2 = client.Execute<UploadImageResponse>(request);
-
-            return response2;
+            return client.Execute<UploadImageResponse>(request);
         }
     }
 }

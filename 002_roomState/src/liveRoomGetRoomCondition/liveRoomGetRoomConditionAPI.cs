@@ -29,9 +29,7 @@ namespace roomState.liveRoomGetRoomCondition
 
             client.AddHandler("text/plain", new JsonSerializer());
 
-            var response = client.Execute<LiveRoomGetRoomConditionResponse>(request);
-
-            return response;
+            return client.Execute<LiveRoomGetRoomConditionResponse>(request);
 
 
         }
