@@ -15,8 +15,8 @@ namespace barrage.api
             RestRequest request = new RestRequest(RenRenApi.UploadImageUrl, Method.POST);
             request.AddFile("data", path, null);
             request.AddHeader("Content-Type", "image/png");
-            UploadImageRequest createRoomRequest = new UploadImageRequest();
-            SortedList<String, Object> param = createRoomRequest.getPostParams();
+            UploadImageRequest uploadImageRequest = new UploadImageRequest();
+            SortedList<String, Object> param = uploadImageRequest.getPostParams();
             foreach (KeyValuePair<string, object> entry in param)
             {
                 request.AddParameter(entry.Key, entry.Value.ToString());
