@@ -27,11 +27,9 @@ namespace barrage.model
             param.Add("password", this.password);
 
             String temp = "";
-            String sig = "";
             foreach (KeyValuePair<string, object> entry in param)
             {
-                sig = entry.Key;
-                temp = temp + sig + "=" + entry.Value;
+                temp = temp + entry.Key + "=" + entry.Value;
             }
             String sign = RRMD5Helper.getSigMD5(temp, "");
             param.Add("sig", sign);
